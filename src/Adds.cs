@@ -1,0 +1,33 @@
+using UnityEngine;
+using com.microeyes.admob;
+using UnityEngine.SocialPlatforms;
+
+/// <summary>
+/// Requests one top-centered 320x50 banner at scene start; the same identifier string is used to
+/// prepare and load it.
+/// </summary>
+public class Adds : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+		BannerAd itemA = AdmobManager.Prepare<BannerAd>("<Ad_Identifier>");
+		itemA.Create();
+		itemA.BannerType = EBannerAdType.StandardBanner_320x50;
+		
+		// Banner positioning settings
+		itemA.Orientation = EOrientation.Top;
+		itemA.AnimInType = EAnimationInType.SlideIn;
+		itemA.AnimOutType = EAnimationOutType.None;
+		
+		
+		itemA.SetPosition(EPosition.TopCenter, EPosition.Center);
+		
+		AdmobManager.Load("<Ad_Identifier>");
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
