@@ -72,7 +72,6 @@ public static class Host {
 		controller.defenseSound = new AudioClip { name = "errou" };
 		controller.p1 = Add<Animator> ("P1", -1, -3).gameObject;
 		controller.p2 = Add<Animator> ("P2", 1, -3).gameObject;
-		controller.bola = Place ("Bola", 0, -4);
 
 		var goleiro = Add<Goleiro> ("Goleiro", 0, 2);
 		goleiro.gameObject.AddComponent<Animator> ();
@@ -80,6 +79,15 @@ public static class Host {
 		goleiro.tempo = 1.5f;
 		goleiro.traveE = Place ("TraveE", -2, 2);
 		goleiro.traveD = Place ("TraveD", 2, 2);
+
+		var bola = Add<Bola> ("Bola", 0, -4);
+		bola.speed = 12;
+		bola.alcance = 1;
+		bola.controller = controller.gameObject;
+		bola.goleiro = goleiro.gameObject;
+		bola.explosion = Add<Explosion> ("Explosion", 0, 0).gameObject;
+		Engine.scene.Remove (bola.explosion);
+		controller.bola = bola.gameObject;
 
 		for (int player = 1; player <= 2; player++) {
 			var control = Add<Control> ("P" + player + "Control", player == 1 ? -1 : 1, -4);

@@ -176,10 +176,18 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void TouchingAKickerTakesTheBallAndASwipeUpShoots () {
+	public void TouchingAKickerTakesTheBallAndOnlyASwipeUpShoots () {
 		PlayerPrefs.SetInt ("score", 0);
 		Host.Load (2);
 		Host.Frame ();
+		Host.Touches (Find ("P2Control"), TouchPhase.Began);
+		Assert.True (Bool ("P2", "isKick"));
+		Assert.False (Bool ("P1", "isKick"));
+		Host.Touches (Find ("P2Control"), TouchPhase.Canceled);
+		Assert.False (Bool ("P2", "isKick"));
+		Host.Run (0.5f);
+		Assert.Equal (-4, Find ("Bola").transform.position.y);
+
 		Host.Touches (Find ("P1Control"), TouchPhase.Began);
 		Assert.True (Bool ("P1", "isKick"));
 		Host.Touches (Find ("P1Control"), TouchPhase.Moved);
@@ -187,12 +195,59 @@ public class JobTests {
 		Assert.True (Bool ("P1", "isShoot"));
 		Host.Touches (Find ("P1Control"), TouchPhase.Ended);
 		Assert.False (Bool ("P1", "isShoot"));
+		Assert.True (Find ("Bola").transform.position.y > -4);
+	}
 
-		Host.Touches (Find ("P2Control"), TouchPhase.Began);
-		Assert.True (Bool ("P2", "isKick"));
-		Assert.False (Bool ("P1", "isKick"));
-		Host.Touches (Find ("P2Control"), TouchPhase.Canceled);
-		Assert.False (Bool ("P2", "isKick"));
+	// A swipe on P1Control with the keeper held still at x; the ball (x 0) reaches him in 0.5 s.
+	static StringWriter Shoot (float x) {
+		Host.Load (2);
+		Host.Frame ();
+		var goleiro = Find ("Goleiro");
+		goleiro.GetComponent<Goleiro> ().speed = 0;
+		goleiro.transform.position = new Vector3 (x, 2, 0);
+		var output = Output ();
+		Host.Touches (Find ("P1Control"), TouchPhase.Began, TouchPhase.Moved, TouchPhase.Ended);
+		Host.Run (0.6f);
+		return output;
+	}
+
+	[Theory]
+	[InlineData (0, 2)]
+	[InlineData (9, 10)]
+	[InlineData (19, 11)]
+	public void AShotPastTheKeeperScoresAndLoadsTheLevelForTheScore (int score, int next) {
+		PlayerPrefs.SetInt ("score", score);
+		var output = Shoot (1.8f);
+		Assert.Equal ((score + 1).ToString ("00"), Text ("Score"));
+		Assert.Equal ("GOL!", Text ("golText(Clone)"));
+		Assert.Contains ("plays gol", output.ToString ());
+		Assert.NotNull (Find ("Explosion(Clone)"));
+		Assert.True (Bool ("Goleiro", "isLose"));
+		Assert.True (Bool ("P1", "isWin") && Bool ("P2", "isWin"));
+		Host.Run (0.6f);
+		Assert.Null (Find ("Explosion(Clone)"));
+		Assert.Equal (score, PlayerPrefs.GetInt ("score"));
+		Host.Run (1.4f);
+		Assert.Equal (score + 1, PlayerPrefs.GetInt ("score"));
+		Assert.Equal (next, Host.level);
+		Assert.Null (Find ("golText(Clone)"));
+	}
+
+	[Theory]
+	[InlineData (0, 3)]
+	[InlineData (5, 5)]
+	public void AShotTheKeeperReachesIsSavedAndTheRecordKept (int recorde, int raised) {
+		PlayerPrefs.SetInt ("recorde", recorde);
+		PlayerPrefs.SetInt ("score", 3);
+		var output = Shoot (0.5f);
+		Assert.Equal ("ERROU!", Text ("errouText(Clone)"));
+		Assert.Contains ("plays errou", output.ToString ());
+		Assert.True (Bool ("Goleiro", "isWin"));
+		Assert.True (Bool ("P1", "isLose") && Bool ("P2", "isLose"));
+		Host.Run (2);
+		Assert.Equal (raised, PlayerPrefs.GetInt ("recorde"));
+		Assert.Equal (0, PlayerPrefs.GetInt ("score"));
+		Assert.Equal (3, Host.level);
 	}
 
 	[Fact]
