@@ -158,21 +158,17 @@ public class JobTests {
 		Assert.True (Bool ("Goleiro", "isLose"));
 	}
 
-	[Fact]
-	public void HudShowsTheRecordInTheSavedLanguageAndTheScoreWithTwoDigits () {
+	[Theory]
+	[InlineData (1, 7, "Seu Recorde: 5", "07")]
+	[InlineData (2, 12, "Your Record: 5", "12")]
+	public void HudShowsTheRecordInTheSavedLanguageAndTheScoreWithTwoDigits (int idioma, int score, string recorde, string shown) {
 		PlayerPrefs.SetInt ("recorde", 5);
-		PlayerPrefs.SetInt ("idioma", 1);
-		PlayerPrefs.SetInt ("score", 7);
+		PlayerPrefs.SetInt ("idioma", idioma);
+		PlayerPrefs.SetInt ("score", score);
 		Host.Load (2);
 		Host.Frame ();
-		Assert.Equal ("Seu Recorde: 5", Text ("Recorde"));
-		Assert.Equal ("07", Text ("Score"));
-		PlayerPrefs.SetInt ("idioma", 2);
-		PlayerPrefs.SetInt ("score", 12);
-		Host.Load (10);
-		Host.Frame ();
-		Assert.Equal ("Your Record: 5", Text ("Recorde"));
-		Assert.Equal ("12", Text ("Score"));
+		Assert.Equal (recorde, Text ("Recorde"));
+		Assert.Equal (shown, Text ("Score"));
 	}
 
 	[Fact]
