@@ -130,13 +130,15 @@ public static class Host {
 		button.action = action;
 	}
 
-	// The level a script asked for is loaded before the next frame and right after the frame.
+	// The level a script asked for is loaded before the next frame (a click's) and right after the frame.
 	public static void Frame () {
-		if (Application.isLoadingLevel) {
-			Load (Application.loadedLevel);
-		}
+		LoadAsked ();
 		Engine.Frame (step);
 		Input.touches = new Touch[0];
+		LoadAsked ();
+	}
+
+	static void LoadAsked () {
 		if (Application.isLoadingLevel) {
 			Load (Application.loadedLevel);
 		}
