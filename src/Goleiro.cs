@@ -85,23 +85,15 @@ public class Goleiro : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Reversing at either post and resetting interval keeps the keeper between traveE and traveD.
+	/// Turning inward at either post (right at traveE, left at traveD) and resetting interval keeps the keeper between them.
 	/// </summary>
 	void ChangeDirection () {
 		if (transform.position.x <= traveE.transform.position.x) {
-			if (direction) {
-				direction = false;
-			} else {
-				direction = true;
-			}		
+			direction = true;
 			interval = 0;
 		}  
 		if (transform.position.x >= traveD.transform.position.x) {
-			if (direction) {
-				direction = false;
-			} else {
-				direction = true;
-			}	
+			direction = false;
 			interval = 0;
 		}  
 		

@@ -139,6 +139,10 @@ public class JobTests {
 	public void KeeperPatrolsBetweenThePostsUntilTheRoundEnds () {
 		PlayerPrefs.SetInt ("score", 31);
 		Host.Load (2);
+		// A long first frame carries him 0.7 past the left post, more than a frame's step.
+		Engine.Frame (0.15f);
+		Host.Run (0.2f);
+		Assert.InRange (Find ("Goleiro").transform.position.x, -2, 2);
 		float least = 0, most = 0;
 		for (int i = 0; i < 150; i++) {
 			Host.Frame ();
