@@ -10,17 +10,17 @@ public class Adds : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		BannerAd itemA = AdmobManager.Prepare<BannerAd>("<Ad_Identifier>");
-		itemA.Create();
-		itemA.BannerType = EBannerAdType.StandardBanner_320x50;
+		BannerAd banner = AdmobManager.Prepare<BannerAd>("<Ad_Identifier>");
+		banner.Create();
+		banner.BannerType = EBannerAdType.StandardBanner_320x50;
 		
 		// Banner positioning settings
-		itemA.Orientation = EOrientation.Top;
-		itemA.AnimInType = EAnimationInType.SlideIn;
-		itemA.AnimOutType = EAnimationOutType.None;
+		banner.Orientation = EOrientation.Top;
+		banner.AnimInType = EAnimationInType.SlideIn;
+		banner.AnimOutType = EAnimationOutType.None;
 		
 		
-		itemA.SetPosition(EPosition.TopCenter, EPosition.Center);
+		banner.SetPosition(EPosition.TopCenter, EPosition.Center);
 		
 		AdmobManager.Load("<Ad_Identifier>");
 	
