@@ -234,8 +234,7 @@ public class Controller : MonoBehaviour {
 	}
 	
 	public int LoadScore(){
-		int balls = PlayerPrefs.GetInt ("balas");
-		return balls;
+		return PlayerPrefs.GetInt ("balas");
 	}
 	
 	public void NextLevel(){
